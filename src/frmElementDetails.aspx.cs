@@ -865,9 +865,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 dbobj.dbManager.Open();
                 dbobj.dbManager.CreateParameters(9);
                 dbobj.dbManager.AddParameters(0, "@flag", 10, "Input");
-                // This reload sends the literal grade id "1" rather than the gradeid computed
-                // above.
-                dbobj.dbManager.AddParameters(1, "@GradeID", "1", "Input");
+                dbobj.dbManager.AddParameters(1, "@GradeID", gradeid, "Input");
                 dbobj.dbManager.AddParameters(2, "@SpecID", Convert.ToInt32(ViewState["SpecID"]), "Input");
                 dbobj.dbManager.AddParameters(3, "@TestTypeID", Convert.ToInt32(ddltesttype.SelectedValue), "Input");
                 dbobj.dbManager.AddParameters(4, "@GradeCode", "", "Input");
@@ -876,11 +874,14 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
                 dbobj.dbManager.AddParameters(8, "@OutParaTable", "inoutparam", "Output", 150);
                 ds = dbobj.dbManager.ExecuteDataSet(CommandType.StoredProcedure, "sp_tbGradeMaster");
-                // When the reload returns no rows, ViewState keeps the previous table, so
-                // BindParaData shows that earlier table again.
+                // When the reload returns no rows, "" makes BindParaData show the "No Para" row.
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     ViewState["CurrentTable"] = ds.Tables[0];
+                }
+                else
+                {
+                    ViewState["CurrentTable"] = "";
                 }
                 BindParaData();
             }
@@ -1265,10 +1266,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     //Insert for audit log
                     clsFunction objclsFunction = new clsFunction();
                     DateTime myDateTime = System.DateTime.Now;
-                    // The audit timestamp is sent as text in the "MM/dd/yy hh:mm" pattern. "hh" is
-                    // the 12-hour clock and the pattern has no AM/PM part. For example, 14:05 on 3
-                    // March 2024 becomes "03/03/24 02:05", the same text as 02:05 that morning.
-                    string sqlFormattedDate = myDateTime.ToString("MM/dd/yy hh:mm");
+                    // The audit timestamp is sent as text in the "MM/dd/yy HH:mm" pattern, on the
+                    // 24-hour clock. For example, 14:05 on 3 March 2024 becomes "03/03/24 14:05".
+                    string sqlFormattedDate = myDateTime.ToString("MM/dd/yy HH:mm");
                     objclsFunction.Insert_AuditData(Convert.ToInt32(Session["UserId"]), sqlFormattedDate,
                         Convert.ToInt32(clsFunction.eActionCategory.Grade_Added), newGradeid, stroperation, Convert.ToInt32(clsFunction.eActionComment.Material_Accepted), "Received");
                     // This hides the popup panel on the server side after a successful save.
@@ -1357,7 +1357,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     //Insert for audit log
                     clsFunction objclsFunction = new clsFunction();
                     DateTime myDateTime = System.DateTime.Now;
-                    string sqlFormattedDate = myDateTime.ToString("MM/dd/yy hh:mm");
+                    string sqlFormattedDate = myDateTime.ToString("MM/dd/yy HH:mm");
                     objclsFunction.Insert_AuditData(Convert.ToInt32(Session["UserId"]), sqlFormattedDate,
                     Convert.ToInt32(clsFunction.eActionCategory.Test_Type_Added), intTestTypeID, operation, Convert.ToInt32(clsFunction.eActionComment.Test_Type_Added), "Test Type Added");
 
@@ -1402,7 +1402,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
 
                         //Insert for audit log
                         myDateTime = System.DateTime.Now;
-                        sqlFormattedDate = myDateTime.ToString("MM/dd/yy hh:mm");
+                        sqlFormattedDate = myDateTime.ToString("MM/dd/yy HH:mm");
                         objclsFunction.Insert_AuditData(Convert.ToInt32(Session["UserId"]), sqlFormattedDate,
                             Convert.ToInt32(clsFunction.eActionCategory.Grade_Added), newGradeid, operation,
                             Convert.ToInt32(clsFunction.eActionComment.Material_Accepted), "TestType Added");

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SpecificationService.cs" Class="SpecificationService" %>

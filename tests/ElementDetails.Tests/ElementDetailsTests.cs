@@ -1,0 +1,200 @@
+using Xunit;
+
+namespace ElementDetails.Tests;
+
+// Each test makes its own grade codes, test types and parameters, so the seed rows stay as they are.
+public class ElementDetailsTests
+{
+    static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..6];
+
+    [Fact]
+    public void J1_SignInGate_ThenListsAreFilled()
+    {
+        var site = new Site();
+        site.Get("frmElementDetails.aspx");
+        Assert.EndsWith("/frmLogin.aspx", site.Address.AbsolutePath);
+
+        site.SignIn();
+        Assert.EndsWith("/frmElementDetails.aspx", site.Address.AbsolutePath);
+        foreach (var list in new[] { "ddltestcategory", "ddladdtestCategory" })
+            Assert.Equal(new[] { "Select", "Chemical", "Mechanical" }, site.Options(list).Take(3));
+        foreach (var list in new[] { "ddltesttype", "ddladdtesttype" })
+            Assert.Contains("Spectro Analysis", site.Options(list));
+        Assert.False(site.Enabled("ddlGrade"));
+    }
+
+    [Fact]
+    public void J2_AutocompleteListsMatchingSpecifications_AndPickFillsGrades()
+    {
+        var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
+        string Ask(string prefix, int count) => client.PostAsync("SpecificationService.asmx/GetSpecificationList",
+            new StringContent($"{{\"prefixText\":\"{prefix}\",\"count\":{count}}}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+        var answer = Ask("ASTM", 10);
+        Assert.Contains("\\\"First\\\":\\\"ASTM A36\\\",\\\"Second\\\":\\\"1\\\"", answer);
+        Assert.Contains("ASTM A106", answer);
+        Assert.DoesNotContain("IS 2062", answer);
+        Assert.DoesNotContain("ASTM A36", Ask("ASTM", 1));
+
+        string code = Unique("G");
+        Db.Grade("IS 2062", "Tensile", code);
+        var site = Site.Open("IS 2062");
+        Assert.Contains(code, site.Options("ddlGrade"));
+        Assert.True(site.Enabled("ddlGrade"));
+        Assert.DoesNotContain(code, Site.Open("ASTM A36").Options("ddlGrade"));
+    }
+
+    [Fact]
+    public void J3_ChoosingGrade_ListsLinkedCategoriesAndTestTypes()
+    {
+        string code = Unique("G");
+        Db.Grade("ASTM A36", "Tensile", code);
+        Db.Grade("ASTM A36", "Spectro Analysis", code);
+        var site = Site.Open("ASTM A36", code);
+        Assert.Equal(new[] { "Select", "Chemical", "Mechanical" }, site.Options("ddltestcategory"));
+        Assert.Equal(new[] { "Select", "Spectro Analysis", "Tensile" }, site.Options("ddltesttype"));
+
+        site.Change("ddlGrade", "Select");
+        Assert.False(site.Enabled("ddltestcategory"));
+        Assert.False(site.Enabled("ddltesttype"));
+    }
+
+    [Fact]
+    public void J4_ChoosingCategory_ListsItsTestTypes_OnPageAndInPopup()
+    {
+        string code = Unique("G");
+        Db.Grade("ASTM A36", "Tensile", code);
+        var site = Site.Open("ASTM A36", code, "Mechanical");
+        Assert.Contains("Impact", site.Options("ddltesttype"));
+        Assert.DoesNotContain("Spectro Analysis", site.Options("ddltesttype"));
+
+        site.Change("ddladdtestCategory", site.Value("Chemical"));
+        Assert.Contains("Spectro Analysis", site.Options("ddladdtesttype"));
+        Assert.DoesNotContain("Tensile", site.Options("ddladdtesttype"));
+    }
+
+    [Fact]
+    public void J5_ChoosingTestType_ShowsGradeParameters_OrNoParaRow()
+    {
+        string code = Unique("G"), name = Unique("C");
+        Db.Para("Spectro Analysis", name, Db.Grade("ASTM A106", "Spectro Analysis", code), 0.1m, 0.25m);
+        Db.Grade("ASTM A106", "Carbon Sulphur", code);
+        var site = Site.Open("ASTM A106", code, "Chemical", "Spectro Analysis");
+        Assert.Equal(new[] { $"{name} 0.10 0.25" }, site.Grid());
+
+        site.Change("ddltesttype", site.Value("Carbon Sulphur"));
+        Assert.Equal(new[] { "No Para 0 0" }, site.Grid());
+    }
+
+    [Fact]
+    public void J6_SaveGrade_SelectsIt_WritesAudit_AndRefusesRepeat()
+    {
+        string code = Unique("G");
+        var site = Site.Open("ASTM A106");
+        var grade = new Dictionary<string, string> { ["txtGradeCode"] = code, ["txtGradeDesc"] = "new", ["ddladdtesttype"] = site.Value("Impact") };
+        site.Click("btnSaveGrade", new(grade));
+        Assert.Equal(new[] { "Record Saved Successfully." }, site.Alerts());
+        Assert.Equal(code, site.Selected("ddlGrade"));
+        Assert.Equal(new[] { "Select", "Impact" }, site.Options("ddltesttype"));
+
+        var gradeId = Db.Scalar("SELECT GradeID FROM tbGradeMaster WHERE GradeCode = @p0", code);
+        var date = (string)Db.Scalar("SELECT ActionDate FROM tbAuditData WHERE ActionCategory = 1 AND RecordId = @p0 AND UserId = 7", gradeId);
+        var stored = DateTime.ParseExact(date, "MM/dd/yy HH:mm", null);
+        Assert.InRange(DateTime.Now - stored, TimeSpan.Zero, TimeSpan.FromMinutes(2));
+
+        site.Click("btnSaveGrade", new(grade));
+        Assert.Equal(new[] { "Grade Already Exist!" }, site.Alerts());
+    }
+
+    [Fact]
+    public void J7_SaveTestType_SelectsIt_LinksItToGrade_AndRefusesRepeat()
+    {
+        string code = Unique("G"), name = Unique("Hardness ");
+        Db.Grade("IS 2062", "Tensile", code);
+        var site = Site.Open("IS 2062", code, "Mechanical");
+        var testType = new Dictionary<string, string> { ["txtTestType"] = name, ["txtDescription"] = "new" };
+        site.Click("btnSaveTestType", new(testType));
+        Assert.Equal(new[] { "Record Saved Successfully." }, site.Alerts());
+        Assert.Equal(name, site.Selected("ddltesttype"));
+
+        var testTypeId = Db.Scalar("SELECT TestTypeId FROM tbTestTypeMaster WHERE TestTypeNm = @p0 AND TestCatID = 2", name);
+        var gradeId = Db.Scalar("SELECT g.GradeID FROM tbGradeMaster g JOIN tbSpecification s ON s.SpecID = g.SpecID WHERE s.SpecNm = 'IS 2062' AND g.GradeCode = @p0 AND g.TestTypeID = @p1", code, testTypeId);
+        Assert.NotNull(Db.Scalar("SELECT AuditID FROM tbAuditData WHERE ActionCategory = 2 AND RecordId = @p0", testTypeId));
+        Assert.NotNull(Db.Scalar("SELECT AuditID FROM tbAuditData WHERE ActionCategory = 1 AND RecordId = @p0", gradeId));
+
+        site.Change("ddltestcategory", site.Value("Mechanical"));
+        site.Click("btnSaveTestType", new(testType));
+        Assert.Equal(new[] { "TestType Already Exist!" }, site.Alerts());
+    }
+
+    [Fact]
+    public void J8_AddParameter_Inserts_RefusesEmptyAndRepeatedName()
+    {
+        string code = Unique("G"), name = Unique("Mn");
+        Db.Grade("ASTM A36", "Carbon Sulphur", code);
+        var site = Site.Open("ASTM A36", code, "Chemical", "Carbon Sulphur");
+        site.Click("btnAdd");
+        Assert.Equal(new[] { "[No Para] [0] [0]" }, site.Grid());
+
+        var row = new Dictionary<string, string> { [site.Name("txtpara")] = "", [site.Name("txtminval")] = "0.6", [site.Name("txtmaxval")] = "0.9" };
+        site.Link("Insert", 0, row);
+        Assert.Equal(new[] { "Enter Para Name" }, site.Alerts());
+
+        row[site.Name("txtpara")] = name;
+        row[site.Name("chkdefault")] = "on";
+        site.Link("Insert", 0, row);
+        Assert.Equal(new[] { $"{name} 0.60 0.90" }, site.Grid());
+        Assert.Contains("checked=\"checked\"", site.Html);
+
+        site.Click("btnAdd");
+        site.Link("Insert");
+        Assert.Equal(new[] { "Para Name Already Exist" }, site.Alerts());
+    }
+
+    [Fact]
+    public void J9_EditParameter_UpdatesMinMaxDefault_CancelKeepsThem()
+    {
+        string code = Unique("G"), first = Unique("P"), second = Unique("Q");
+        int gradeId = Db.Grade("ASTM A106", "Tensile", code);
+        Db.Para("Tensile", first, gradeId, 1, 2);
+        Db.Para("Tensile", second, gradeId, 3, 4);
+        var site = Site.Open("ASTM A106", code, "Mechanical", "Tensile");
+        site.Link("Edit", 1);
+        Assert.Equal($"[{second}] [3.00] [4.00]", site.Grid()[1]);
+
+        site.Link("Update", 0, new() { [site.Name("txtminval")] = "3.5", [site.Name("txtmaxval")] = "", [site.Name("chkdefault")] = "on" });
+        Assert.Equal(new[] { $"{first} 1.00 2.00", $"{second} 3.50 0.00" }, site.Grid());
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT e.SetDefault FROM tbElementDetails e WHERE e.GradeID = @p0 AND e.MinValue = 3.5", gradeId)));
+
+        site.Link("Edit", 0);
+        site.Link("Cancel", 0, new() { [site.Name("txtminval")] = "9" });
+        Assert.Equal(new[] { $"{first} 1.00 2.00", $"{second} 3.50 0.00" }, site.Grid());
+    }
+
+    [Fact]
+    public void J10_DeleteParameter_RemovesIt_RefusesUsedOnesAndPlaceholder()
+    {
+        string code = Unique("G"), used = Unique("U"), free = Unique("F");
+        int other = Db.Grade("ASTM A36", "Impact", Unique("G"));
+        int gradeId = Db.Grade("ASTM A36", "Impact", code);
+        Db.Use(Db.Para("Impact", used, gradeId, 1, 2), other, 1, 2);
+        Db.Para("Impact", free, gradeId, 3, 4);
+        var site = Site.Open("ASTM A36", code, "Mechanical", "Impact");
+        site.Link("Delete", 0);
+        Assert.Equal(new[] { "You Can Not Delete Para Because It is Used ." }, site.Alerts());
+
+        site.Link("Delete", 1);
+        Assert.Equal(new[] { "Para Deleted Successfully." }, site.Alerts());
+        Assert.Equal(new[] { $"{used} 1.00 2.00" }, site.Grid());
+
+        code = Unique("G");
+        Db.Para("Impact", free, Db.Grade("ASTM A36", "Impact", code), 3, 4);
+        site = Site.Open("ASTM A36", code, "Mechanical", "Impact");
+        site.Link("Delete", 0);
+        Assert.Equal(new[] { "No Para 0 0" }, site.Grid());
+
+        site.Click("btnAdd");
+        site.Link("Cancel");
+        site.Link("Delete", 0);
+        Assert.Equal(new[] { "You Can Not Delete This Row ." }, site.Alerts());
+    }
+}
