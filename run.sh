@@ -28,7 +28,7 @@ http {
     server {
         listen 127.0.0.1:8080;
         root $ROOT/src;
-        index frmElementDetails.aspx;
+        location = / { return 302 /frmElementDetails.aspx; }
         location / {
             fastcgi_pass 127.0.0.1:9000;
             include /etc/nginx/fastcgi_params;

@@ -121,7 +121,6 @@ public class ElementDetailsTests
         Assert.NotNull(Db.Scalar("SELECT AuditID FROM tbAuditData WHERE ActionCategory = 2 AND RecordId = @p0", testTypeId));
         Assert.NotNull(Db.Scalar("SELECT AuditID FROM tbAuditData WHERE ActionCategory = 1 AND RecordId = @p0", gradeId));
 
-        site.Change("ddltestcategory", site.Value("Mechanical"));
         site.Click("btnSaveTestType", new(testType));
         Assert.Equal(new[] { "TestType Already Exist!" }, site.Alerts());
     }
