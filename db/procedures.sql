@@ -36,7 +36,9 @@ BEGIN
     END IF;
 END //
 
-CREATE PROCEDURE sp_tbSpecification(IN flag INT, IN SpecID INT, IN SpecNm VARCHAR(150),
+-- SpecID is text: the page passes hdnSpecid's value, "" when nothing was picked, which then
+-- matches no grade (SQL Server took it as 0).
+CREATE PROCEDURE sp_tbSpecification(IN flag INT, IN SpecID VARCHAR(20), IN SpecNm VARCHAR(150),
     IN SpecDescription VARCHAR(250),
     OUT ResultId VARCHAR(150), OUT OutParaID VARCHAR(150), OUT OutParaTable VARCHAR(150))
 BEGIN

@@ -41,6 +41,11 @@ public class ElementDetailsTests
         Assert.Contains(code, site.Options("ddlGrade"));
         Assert.True(site.Enabled("ddlGrade"));
         Assert.DoesNotContain(code, Site.Open("ASTM A36").Options("ddlGrade"));
+
+        var typed = new Site();
+        typed.SignIn();
+        typed.Change("txtSpecification", "IS 2062");
+        Assert.Equal(new[] { "Select" }, typed.Options("ddlGrade"));
     }
 
     [Fact]
