@@ -16,9 +16,14 @@ until mariadb -e 'SELECT 1' >/dev/null 2>&1; do sleep 1; done
 mariadb < db/schema.sql
 mariadb < db/procedures.sql
 
-pkill -f fastcgi-mono-server4 || true
+if [ -f /tmp/elementdetails-mono.pid ]; then
+    pid=$(cat /tmp/elementdetails-mono.pid)
+    kill "$pid" 2>/dev/null || true
+    while kill -0 "$pid" 2>/dev/null; do sleep 1; done
+fi
 if [ -f /tmp/elementdetails-nginx.pid ]; then nginx -c /tmp/elementdetails-nginx.conf -s stop || true; sleep 1; fi
 nohup fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 > /tmp/elementdetails-mono.log 2>&1 &
+echo $! > /tmp/elementdetails-mono.pid
 cat > /tmp/elementdetails-nginx.conf <<CONF
 pid /tmp/elementdetails-nginx.pid;
 error_log /tmp/elementdetails-nginx.log;

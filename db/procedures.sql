@@ -74,11 +74,11 @@ BEGIN
             JOIN tbTestTypeMaster t ON t.TestTypeId = g.TestTypeID
             JOIN tbTestCategory c ON c.TestCatId = t.TestCatID
             WHERE g.SpecID = SpecID AND g.GradeCode = GradeCode ORDER BY c.TestCatNm, t.TestTypeNm;
-    -- 10: parameters of a grade
+    -- 10: parameters of a test type, with the grade's min, max and default (empty where it has none)
     ELSEIF flag = 10 THEN
         SELECT p.ParaID, p.ParaNm, e.MinValue, e.`MaxValue`, e.SetDefault
-            FROM tbElementDetails e JOIN tbTestParaMaster p ON p.ParaID = e.ParaID
-            WHERE e.GradeID = GradeID ORDER BY p.ParaID;
+            FROM tbTestParaMaster p LEFT JOIN tbElementDetails e ON e.ParaID = p.ParaID AND e.GradeID = GradeID
+            WHERE p.TestTypeID = TestTypeID ORDER BY p.ParaID;
     -- 11: grade id of a specification, test type and grade code
     ELSEIF flag = 11 THEN
         SELECT g.GradeID FROM tbGradeMaster g

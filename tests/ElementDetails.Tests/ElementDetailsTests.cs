@@ -2,7 +2,8 @@ using Xunit;
 
 namespace ElementDetails.Tests;
 
-// Each test makes its own grade codes, test types and parameters, so the seed rows stay as they are.
+// Each test makes its own grade codes, test types and parameters, so the seed rows stay as they are
+// and a grid shows only the parameters of its own test.
 public class ElementDetailsTests
 {
     static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..6];
@@ -80,13 +81,13 @@ public class ElementDetailsTests
     [Fact]
     public void J5_ChoosingTestType_ShowsGradeParameters_OrNoParaRow()
     {
-        string code = Unique("G"), name = Unique("C");
-        Db.Para("Spectro Analysis", name, Db.Grade("ASTM A106", "Spectro Analysis", code), 0.1m, 0.25m);
-        Db.Grade("ASTM A106", "Carbon Sulphur", code);
-        var site = Site.Open("ASTM A106", code, "Chemical", "Spectro Analysis");
+        string code = Unique("G"), name = Unique("C"), type = Db.TestType(1, Unique("T")), empty = Db.TestType(1, Unique("T"));
+        Db.Para(type, name, Db.Grade("ASTM A106", type, code), 0.1m, 0.25m);
+        Db.Grade("ASTM A106", empty, code);
+        var site = Site.Open("ASTM A106", code, "Chemical", type);
         Assert.Equal(new[] { $"{name} 0.10 0.25" }, site.Grid());
 
-        site.Change("ddltesttype", site.Value("Carbon Sulphur"));
+        site.Change("ddltesttype", site.Value(empty));
         Assert.Equal(new[] { "No Para 0 0" }, site.Grid());
     }
 
@@ -133,9 +134,9 @@ public class ElementDetailsTests
     [Fact]
     public void J8_AddParameter_Inserts_RefusesEmptyAndRepeatedName()
     {
-        string code = Unique("G"), name = Unique("Mn");
-        Db.Grade("ASTM A36", "Carbon Sulphur", code);
-        var site = Site.Open("ASTM A36", code, "Chemical", "Carbon Sulphur");
+        string code = Unique("G"), name = Unique("Mn"), type = Db.TestType(1, Unique("T"));
+        Db.Grade("ASTM A36", type, code);
+        var site = Site.Open("ASTM A36", code, "Chemical", type);
         site.Click("btnAdd");
         Assert.Equal(new[] { "[No Para] [0] [0]" }, site.Grid());
 
@@ -157,11 +158,11 @@ public class ElementDetailsTests
     [Fact]
     public void J9_EditParameter_UpdatesMinMaxDefault_CancelKeepsThem()
     {
-        string code = Unique("G"), first = Unique("P"), second = Unique("Q");
-        int gradeId = Db.Grade("ASTM A106", "Tensile", code);
-        Db.Para("Tensile", first, gradeId, 1, 2);
-        Db.Para("Tensile", second, gradeId, 3, 4);
-        var site = Site.Open("ASTM A106", code, "Mechanical", "Tensile");
+        string code = Unique("G"), first = Unique("P"), second = Unique("Q"), type = Db.TestType(2, Unique("T"));
+        int gradeId = Db.Grade("ASTM A106", type, code);
+        Db.Para(type, first, gradeId, 1, 2);
+        Db.Para(type, second, gradeId, 3, 4);
+        var site = Site.Open("ASTM A106", code, "Mechanical", type);
         site.Link("Edit", 1);
         Assert.Equal($"[{second}] [3.00] [4.00]", site.Grid()[1]);
 
@@ -172,33 +173,40 @@ public class ElementDetailsTests
         site.Link("Edit", 0);
         site.Link("Cancel", 0, new() { [site.Name("txtminval")] = "9" });
         Assert.Equal(new[] { $"{first} 1.00 2.00", $"{second} 3.50 0.00" }, site.Grid());
+
+        string other = Unique("G");
+        Db.Grade("ASTM A106", type, other);
+        site = Site.Open("ASTM A106", other, "Mechanical", type);
+        Assert.Equal(new[] { $"{first}  ", $"{second}  " }, site.Grid());
+        site.Link("Edit", 0);
+        site.Link("Update", 0, new() { [site.Name("txtminval")] = "5", [site.Name("txtmaxval")] = "6" });
+        Assert.Equal(new[] { $"{first} 5.00 6.00", $"{second}  " }, site.Grid());
+        Assert.Equal($"{first} 1.00 2.00", Site.Open("ASTM A106", code, "Mechanical", type).Grid()[0]);
     }
 
     [Fact]
     public void J10_DeleteParameter_RemovesIt_RefusesUsedOnesAndPlaceholder()
     {
-        string code = Unique("G"), used = Unique("U"), free = Unique("F");
-        int other = Db.Grade("ASTM A36", "Impact", Unique("G"));
-        int gradeId = Db.Grade("ASTM A36", "Impact", code);
-        Db.Use(Db.Para("Impact", used, gradeId, 1, 2), other, 1, 2);
-        Db.Para("Impact", free, gradeId, 3, 4);
-        var site = Site.Open("ASTM A36", code, "Mechanical", "Impact");
+        string code = Unique("G"), other = Unique("G"), used = Unique("U"), type = Db.TestType(2, Unique("T"));
+        Db.Para(type, Unique("F"), Db.Grade("ASTM A36", type, code), 3, 4);
+        Db.Grade("ASTM A36", type, other);
+        var site = Site.Open("ASTM A36", code, "Mechanical", type);
         site.Link("Delete", 0);
-        Assert.Equal(new[] { "You Can Not Delete Para Because It is Used ." }, site.Alerts());
-
-        site.Link("Delete", 1);
         Assert.Equal(new[] { "Para Deleted Successfully." }, site.Alerts());
-        Assert.Equal(new[] { $"{used} 1.00 2.00" }, site.Grid());
-
-        code = Unique("G");
-        Db.Para("Impact", free, Db.Grade("ASTM A36", "Impact", code), 3, 4);
-        site = Site.Open("ASTM A36", code, "Mechanical", "Impact");
-        site.Link("Delete", 0);
         Assert.Equal(new[] { "No Para 0 0" }, site.Grid());
 
         site.Click("btnAdd");
         site.Link("Cancel");
         site.Link("Delete", 0);
         Assert.Equal(new[] { "You Can Not Delete This Row ." }, site.Alerts());
+
+        site.Click("btnAdd");
+        site.Link("Insert", 0, new() { [site.Name("txtpara")] = used, [site.Name("txtminval")] = "1" });
+        site = Site.Open("ASTM A36", other, "Mechanical", type);
+        site.Link("Edit", 0);
+        site.Link("Update", 0, new() { [site.Name("txtminval")] = "2" });
+        site.Link("Delete", 0);
+        Assert.Equal(new[] { "You Can Not Delete Para Because It is Used ." }, site.Alerts());
+        Assert.Equal(new[] { $"{used} 2.00 0.00" }, site.Grid());
     }
 }

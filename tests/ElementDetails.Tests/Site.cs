@@ -73,7 +73,7 @@ public class Site
         {
             var type = a.GetValueOrDefault("type", "text");
             if (type is "submit" or "button" || type is "checkbox" or "radio" && !a.ContainsKey("checked")) continue;
-            form[a["name"]] = a.GetValueOrDefault("value", "on");
+            form[a["name"]] = a.GetValueOrDefault("value", type is "checkbox" or "radio" ? "on" : "");
         }
         foreach (Match m in Regex.Matches(Html, @"<select name=""([^""]*)""([^>]*)>(.*?)</select>", RegexOptions.Singleline))
         {
@@ -125,17 +125,19 @@ public static class Db
         return reader.Read() ? reader.GetValue(0) : null;
     }
 
+    public static string TestType(int category, string name)
+    {
+        Scalar("INSERT INTO tbTestTypeMaster (TestCatID, TestTypeNm) VALUES (@p0, @p1)", category, name);
+        return name;
+    }
+
     public static int Grade(string spec, string testType, string code) => Convert.ToInt32(Db.Scalar(
         "INSERT INTO tbGradeMaster (SpecID, TestTypeID, GradeCode) SELECT s.SpecID, t.TestTypeId, @p2 FROM tbSpecification s, tbTestTypeMaster t WHERE s.SpecNm = @p0 AND t.TestTypeNm = @p1",
         spec, testType, code));
 
-    public static int Para(string testType, string name, int gradeId, decimal min, decimal max)
+    public static void Para(string testType, string name, int gradeId, decimal min, decimal max)
     {
-        int paraId = Convert.ToInt32(Scalar("INSERT INTO tbTestParaMaster (ParaNm, TestTypeID) SELECT @p1, t.TestTypeId FROM tbTestTypeMaster t WHERE t.TestTypeNm = @p0", testType, name));
-        Use(paraId, gradeId, min, max);
-        return paraId;
-    }
-
-    public static void Use(int paraId, int gradeId, decimal min, decimal max) =>
+        var paraId = Scalar("INSERT INTO tbTestParaMaster (ParaNm, TestTypeID) SELECT @p1, t.TestTypeId FROM tbTestTypeMaster t WHERE t.TestTypeNm = @p0", testType, name);
         Scalar("INSERT INTO tbElementDetails (ParaID, GradeID, MinValue, `MaxValue`, SetDefault) VALUES (@p0, @p1, @p2, @p3, 0)", paraId, gradeId, min, max);
+    }
 }
