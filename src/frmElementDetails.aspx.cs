@@ -101,11 +101,14 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Loading Test Category .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {
-            // The connection is disposed even when the query throws. The empty catch leaves the
-            // list empty or holding just "Select".
+            // The connection is disposed even when the query throws. The catch shows an error and
+            // leaves the list empty or holding just "Select".
             dbobj.dbManager.Dispose();
         }
     }
@@ -149,6 +152,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Loading Test Type .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {
@@ -235,6 +241,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Loading Test Category .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {
@@ -280,6 +289,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Loading Test Type .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {
@@ -313,6 +325,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
             dbobj.dbManager.AddParameters(8, "@OutParaTable", "inoutparam", "Output", 150);
             ds = dbobj.dbManager.ExecuteDataSet(CommandType.StoredProcedure, "sp_tbTestTypeMaster");
+            dbobj.dbManager.Close();
             if (ds.Tables.Count != 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -388,8 +401,11 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             btnAddTestType.Enabled = false;
             ddltesttype.Enabled = false;
         }
-        ddlGrade.Enabled = true;
-        btnAddGrade.Enabled = true;
+        else
+        {
+            ddlGrade.Enabled = true;
+            btnAddGrade.Enabled = true;
+        }
         btnAddTestType.Enabled = false;
         ddltesttype.Enabled = false;
         ddltestcategory.Enabled = false;
@@ -416,6 +432,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         dbobj.dbManager.AddParameters(5, "@OutParaID", "inoutparam", "Output", 150);
         dbobj.dbManager.AddParameters(6, "@OutParaTable", "inoutparam", "Output", 150);
         DataSet ds = dbobj.dbManager.ExecuteDataSet(CommandType.StoredProcedure, "sp_tbSpecification");
+        dbobj.dbManager.Close();
         // This assumes the procedure always returns at least one table. An empty DataSet throws
         // IndexOutOfRangeException here.
         if (ds.Tables[0].Rows.Count > 0)
@@ -534,6 +551,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
     {
         int specid = 0;
         ddltesttype.Items.Clear();
+        ddltestcategory.Items.Clear();
         // The spec id is resolved again from the specification text (@flag 8), because hdnSpecid
         // may be empty on this postback. A 0 result keeps the earlier ViewState value.
         if (txtSpecification.Text != "")
@@ -810,11 +828,6 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
     }
     protected void gridPara_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {
-        // This onclick is attached during the delete postback itself, so it affects only later
-        // renders of that cell.
-        gridPara.Rows[e.RowIndex].Cells[6].Attributes.Add("onclick", "javascript:return " +
-        "confirm('Are you sure about deleting Para );");
-
         int paraid = 0;
         int gradeid = 0;
         // A ParaID of 0 marks the "No Para" placeholder row made by fnInit and FnAddNewRow.
@@ -1179,6 +1192,11 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         switch (e.Row.RowType)
         {
+            // Each row's delete cell asks for confirmation before its link posts back.
+            case DataControlRowType.DataRow:
+                e.Row.Cells[6].Attributes.Add("onclick", "javascript:return " +
+                "confirm('Are you sure about deleting Para ?');");
+                break;
         }
     }
     protected void ddladdtestCategory_SelectedIndexChanged(object sender, EventArgs e)
@@ -1200,6 +1218,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
             dbobj.dbManager.AddParameters(8, "@OutParaTable", "inoutparam", "Output", 150);
             ds = dbobj.dbManager.ExecuteDataSet(CommandType.StoredProcedure, "sp_tbTestTypeMaster");
+            dbobj.dbManager.Close();
             if (ds.Tables.Count != 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -1297,6 +1316,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Saving Grade .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {
@@ -1366,7 +1388,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     // bindNewTestType rebinds ddltesttype for the current category first, so the
                     // new test type id exists as an item before it is selected. Setting
                     // SelectedValue to an id that is not in the list throws, and the catch block
-                    // below would then swallow the error.
+                    // below then shows an error.
                     ddltesttype.SelectedValue = intTestTypeID.ToString();
 
                     dbobj.dbManager.Open();
@@ -1432,6 +1454,9 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string message = "Error While Saving TestType .";
+            string strScript = String.Format("alert('{0}');", message);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MyScript", strScript, true);
         }
         finally
         {

@@ -129,6 +129,9 @@ public class ElementDetailsTests
 
         site.Click("btnSaveTestType", new(testType));
         Assert.Equal(new[] { "TestType Already Exist!" }, site.Alerts());
+
+        site.Click("btnSaveTestType", new() { ["txtTestType"] = new string('x', 151) });
+        Assert.Equal(new[] { "Error While Saving TestType ." }, site.Alerts());
     }
 
     [Fact]
@@ -191,6 +194,7 @@ public class ElementDetailsTests
         Db.Para(type, Unique("F"), Db.Grade("ASTM A36", type, code), 3, 4);
         Db.Grade("ASTM A36", type, other);
         var site = Site.Open("ASTM A36", code, "Mechanical", type);
+        Assert.Contains("onclick=\"javascript:return confirm(&#39;Are you sure about deleting Para ?&#39;);\"><a", site.Html);
         site.Link("Delete", 0);
         Assert.Equal(new[] { "Para Deleted Successfully." }, site.Alerts());
         Assert.Equal(new[] { "No Para 0 0" }, site.Grid());
