@@ -499,7 +499,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                         dbobj.dbManager.AddParameters(1, "@GradeID", "0", "Input");
                         dbobj.dbManager.AddParameters(2, "@SpecID", specid, "Input");
                         dbobj.dbManager.AddParameters(3, "@TestTypeID", "0", "Input");
-                        dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(ddlGrade.SelectedValue), "Input");
+                        dbobj.dbManager.AddParameters(4, "@GradeCode", ddlGrade.SelectedValue, "Input");
                         dbobj.dbManager.AddParameters(5, "@GradeDescription", "", "Input");
                         dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
                         dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -560,7 +560,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             dbobj.dbManager.CreateParameters(7);
             dbobj.dbManager.AddParameters(0, "@flag", 8, "Input");
             dbobj.dbManager.AddParameters(1, "@SpecID", 0, "Input");
-            dbobj.dbManager.AddParameters(2, "@SpecNm", Convert.ToString(txtSpecification.Text.Trim()), "Input");
+            dbobj.dbManager.AddParameters(2, "@SpecNm", txtSpecification.Text.Trim(), "Input");
             dbobj.dbManager.AddParameters(3, "@SpecDescription", "", "Input");
             dbobj.dbManager.AddParameters(4, "@ResultId", 0, "Output");
             dbobj.dbManager.AddParameters(5, "@OutParaID", "inoutparam", "Output", 150);
@@ -586,7 +586,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     dbobj.dbManager.AddParameters(1, "@GradeID", "0", "Input");
                     dbobj.dbManager.AddParameters(2, "@SpecID", specid, "Input");
                     dbobj.dbManager.AddParameters(3, "@TestTypeID", "0", "Input");
-                    dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(ddlGrade.SelectedValue), "Input");
+                    dbobj.dbManager.AddParameters(4, "@GradeCode", ddlGrade.SelectedValue, "Input");
                     dbobj.dbManager.AddParameters(5, "@GradeDescription", "", "Input");
                     dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
                     dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -620,7 +620,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     dbobj.dbManager.AddParameters(1, "@GradeID", "0", "Input");
                     dbobj.dbManager.AddParameters(2, "@SpecID", specid, "Input");
                     dbobj.dbManager.AddParameters(3, "@TestTypeID", "0", "Input");
-                    dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(ddlGrade.SelectedValue), "Input");
+                    dbobj.dbManager.AddParameters(4, "@GradeCode", ddlGrade.SelectedValue, "Input");
                     dbobj.dbManager.AddParameters(5, "@GradeDescription", "", "Input");
                     dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
                     dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -854,7 +854,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             // In sp_tbTestParaMaster, flag 4 returns "0" when the parameter was removed and "1"
             // when it is still in use. The grade's element detail row (@flag 2 on
             // sp_tbElementDetails) is removed only after the "0" result.
-            if (Convert.ToString(dbobj.dbManager.Parameters[9].Value.ToString().Trim()) == "0")
+            if (dbobj.dbManager.Parameters[9].Value.ToString().Trim() == "0")
             {
                 dbobj.dbManager.Open();
                 dbobj.dbManager.CreateParameters(9);
@@ -898,7 +898,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 }
                 BindParaData();
             }
-            else if (Convert.ToString(dbobj.dbManager.Parameters[9].Value.ToString().Trim()) == "1")
+            else if (dbobj.dbManager.Parameters[9].Value.ToString().Trim() == "1")
             {
                 string message = "You Can Not Delete Para Because It is Used .";
                 string strScript = String.Format("alert('{0}');", message);
@@ -981,7 +981,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             {
                 minval = Convert.ToDecimal(tbminval.Text);
             }
-            if (CheckParaValidation(Convert.ToString(tbPara.Text)) == true)
+            if (CheckParaValidation(tbPara.Text) == true)
             {
                 dbobj.dbManager.Open();
                 dbobj.dbManager.CreateParameters(12);
@@ -1000,7 +1000,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 dbobj.dbManager.ExecuteNonQuery(CommandType.StoredProcedure, "sp_tbTestParaMaster");
                 // Here "1" means the parameter was created. Any other value is reported as a
                 // duplicate parameter name.
-                if (Convert.ToString(dbobj.dbManager.Parameters[9].Value.ToString().Trim()) == "1")
+                if (dbobj.dbManager.Parameters[9].Value.ToString().Trim() == "1")
                 {
                     if (Convert.ToString(dbobj.dbManager.Parameters[10].Value) != "")
                     {
@@ -1082,7 +1082,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             {
                 setdefault = 0;
             }
-            if (CheckParaValidation(Convert.ToString(tbPara.Text)) == true)
+            if (CheckParaValidation(tbPara.Text) == true)
             {
                 if (tbmaxval != null && tbmaxval.Text != "")
                 {
@@ -1144,7 +1144,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             dbobj.dbManager.CreateParameters(7);
             dbobj.dbManager.AddParameters(0, "@flag", 8, "Input");
             dbobj.dbManager.AddParameters(1, "@SpecID", 0, "Input");
-            dbobj.dbManager.AddParameters(2, "@SpecNm", Convert.ToString(txtSpecification.Text.Trim()), "Input");
+            dbobj.dbManager.AddParameters(2, "@SpecNm", txtSpecification.Text.Trim(), "Input");
             dbobj.dbManager.AddParameters(3, "@SpecDescription", "", "Input");
             dbobj.dbManager.AddParameters(4, "@ResultId", 0, "Output");
             dbobj.dbManager.AddParameters(5, "@OutParaID", "inoutparam", "Output", 150);
@@ -1167,7 +1167,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
             // to be selected. With the "Select" placeholder, Convert.ToInt32 throws
             // FormatException.
             dbobj.dbManager.AddParameters(3, "@TestTypeID", Convert.ToInt32(ddltesttype.SelectedValue), "Input");
-            dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(ddlGrade.SelectedValue), "Input");
+            dbobj.dbManager.AddParameters(4, "@GradeCode", ddlGrade.SelectedValue, "Input");
             dbobj.dbManager.AddParameters(5, "@GradeDescription", "", "Input");
             dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
             dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -1179,7 +1179,6 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
     }
     protected void gridPara_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
     {
-        GridView gridView = (GridView)sender;
         gridPara.EditIndex = -1;
         BindParaData();
     }
@@ -1259,7 +1258,7 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 dbobj.dbManager.AddParameters(1, "@GradeID", "0", "Input");
                 dbobj.dbManager.AddParameters(2, "@SpecID", Convert.ToInt32(ViewState["SpecID"].ToString()), "Input");
                 dbobj.dbManager.AddParameters(3, "@TestTypeID", Convert.ToInt32(ddladdtesttype.SelectedValue), "Input");
-                dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(txtGradeCode.Text), "Input");
+                dbobj.dbManager.AddParameters(4, "@GradeCode", txtGradeCode.Text, "Input");
                 dbobj.dbManager.AddParameters(5, "@GradeDescription", txtGradeDesc.Text, "Input");
                 dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
                 dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -1270,15 +1269,15 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 // message, and the entry text is still cleared in the finally block.
                 if (dbobj.dbManager.Parameters[6].Value.ToString().Trim() == "1")
                 {
-                    if (Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()) != "")
+                    if (dbobj.dbManager.Parameters[7].Value.ToString().Trim() != "")
                     {
                         // Output parameter 7 (@OutParaID) holds the new grade's id and output
                         // parameter 8 (@OutParaTable) holds the operation text. Both are passed to
                         // the audit entry. When either comes back blank, the field keeps its
                         // earlier value: newGradeid stays 0 and stroperation stays "".
-                        newGradeid = Convert.ToInt32(Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()));
+                        newGradeid = Convert.ToInt32(dbobj.dbManager.Parameters[7].Value.ToString().Trim());
                     }
-                    if (Convert.ToString(dbobj.dbManager.Parameters[8].Value.ToString().Trim()) != "")
+                    if (dbobj.dbManager.Parameters[8].Value.ToString().Trim() != "")
                     {
                         stroperation = dbobj.dbManager.Parameters[8].Value.ToString().Trim();
                     }
@@ -1368,11 +1367,11 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                 {
                     int intTestTypeID = 0;
                     string operation = "";
-                    if (Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()) != "")
+                    if (dbobj.dbManager.Parameters[7].Value.ToString().Trim() != "")
                     {
-                        intTestTypeID = Convert.ToInt32(Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()));
+                        intTestTypeID = Convert.ToInt32(dbobj.dbManager.Parameters[7].Value.ToString().Trim());
                     }
-                    if (Convert.ToString(dbobj.dbManager.Parameters[8].Value.ToString().Trim()) != "")
+                    if (dbobj.dbManager.Parameters[8].Value.ToString().Trim() != "")
                     {
                         operation = dbobj.dbManager.Parameters[8].Value.ToString().Trim();
                     }
@@ -1399,8 +1398,8 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     dbobj.dbManager.AddParameters(0, "@flag", 1, "Input");
                     dbobj.dbManager.AddParameters(1, "@GradeID", "0", "Input");
                     dbobj.dbManager.AddParameters(2, "@SpecID", Convert.ToInt32(ViewState["SpecID"].ToString()), "Input");
-                    dbobj.dbManager.AddParameters(3, "@TestTypeID", Convert.ToInt32(intTestTypeID), "Input");
-                    dbobj.dbManager.AddParameters(4, "@GradeCode", Convert.ToString(ddlGrade.SelectedValue), "Input");
+                    dbobj.dbManager.AddParameters(3, "@TestTypeID", intTestTypeID, "Input");
+                    dbobj.dbManager.AddParameters(4, "@GradeCode", ddlGrade.SelectedValue, "Input");
                     dbobj.dbManager.AddParameters(5, "@GradeDescription", "", "Input");
                     dbobj.dbManager.AddParameters(6, "@ResultId", "inoutparam", "Output", 150);
                     dbobj.dbManager.AddParameters(7, "@OutParaID", "inoutparam", "Output", 150);
@@ -1413,11 +1412,11 @@ public partial class MasterForms_frmElementDetails : System.Web.UI.Page
                     // shown.
                     if (dbobj.dbManager.Parameters[6].Value.ToString().Trim() == "1")
                     {
-                        if (Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()) != "")
+                        if (dbobj.dbManager.Parameters[7].Value.ToString().Trim() != "")
                         {
-                            newGradeid = Convert.ToInt32(Convert.ToString(dbobj.dbManager.Parameters[7].Value.ToString().Trim()));
+                            newGradeid = Convert.ToInt32(dbobj.dbManager.Parameters[7].Value.ToString().Trim());
                         }
-                        if (Convert.ToString(dbobj.dbManager.Parameters[8].Value.ToString().Trim()) != "")
+                        if (dbobj.dbManager.Parameters[8].Value.ToString().Trim() != "")
                         {
                             operation = dbobj.dbManager.Parameters[8].Value.ToString().Trim();
                         }
