@@ -9,7 +9,7 @@ public class ElementDetailsTests
     static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..6];
 
     [Fact]
-    public void J1_SignInGate_ThenListsAreFilled()
+    public void SignInGate_ThenListsAreFilled()
     {
         var site = new Site();
         site.Get("frmElementDetails.aspx");
@@ -25,7 +25,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J2_AutocompleteListsMatchingSpecifications_AndPickFillsGrades()
+    public void AutocompleteListsMatchingSpecifications_AndPickFillsGrades()
     {
         var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
         string Ask(string prefix, int count) => client.PostAsync("SpecificationService.asmx/GetSpecificationList",
@@ -50,7 +50,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J3_ChoosingGrade_ListsLinkedCategoriesAndTestTypes()
+    public void ChoosingGrade_ListsLinkedCategoriesAndTestTypes()
     {
         string code = Unique("G");
         Db.Grade("ASTM A36", "Tensile", code);
@@ -65,7 +65,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J4_ChoosingCategory_ListsItsTestTypes_OnPageAndInPopup()
+    public void ChoosingCategory_ListsItsTestTypes_OnPageAndInPopup()
     {
         string code = Unique("G");
         Db.Grade("ASTM A36", "Tensile", code);
@@ -79,7 +79,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J5_ChoosingTestType_ShowsGradeParameters_OrNoParaRow()
+    public void ChoosingTestType_ShowsGradeParameters_OrNoParaRow()
     {
         string code = Unique("G"), name = Unique("C"), type = Db.TestType(1, Unique("T")), empty = Db.TestType(1, Unique("T"));
         Db.Para(type, name, Db.Grade("ASTM A106", type, code), 0.1m, 0.25m);
@@ -92,7 +92,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J6_SaveGrade_SelectsIt_WritesAudit_AndRefusesRepeat()
+    public void SaveGrade_SelectsIt_WritesAudit_AndRefusesRepeat()
     {
         string code = Unique("G");
         var site = Site.Open("ASTM A106");
@@ -112,7 +112,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J7_SaveTestType_SelectsIt_LinksItToGrade_AndRefusesRepeat()
+    public void SaveTestType_SelectsIt_LinksItToGrade_AndRefusesRepeat()
     {
         string code = Unique("G"), name = Unique("Hardness ");
         Db.Grade("IS 2062", "Tensile", code);
@@ -135,7 +135,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J8_AddParameter_Inserts_RefusesEmptyAndRepeatedName()
+    public void AddParameter_Inserts_RefusesEmptyAndRepeatedName()
     {
         string code = Unique("G"), name = Unique("Mn"), type = Db.TestType(1, Unique("T"));
         Db.Grade("ASTM A36", type, code);
@@ -159,7 +159,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J9_EditParameter_UpdatesMinMaxDefault_CancelKeepsThem()
+    public void EditParameter_UpdatesMinMaxDefault_CancelKeepsThem()
     {
         string code = Unique("G"), first = Unique("P"), second = Unique("Q"), type = Db.TestType(2, Unique("T"));
         int gradeId = Db.Grade("ASTM A106", type, code);
@@ -188,7 +188,7 @@ public class ElementDetailsTests
     }
 
     [Fact]
-    public void J10_DeleteParameter_RemovesIt_RefusesUsedOnesAndPlaceholder()
+    public void DeleteParameter_RemovesIt_RefusesUsedOnesAndPlaceholder()
     {
         string code = Unique("G"), other = Unique("G"), used = Unique("U"), type = Db.TestType(2, Unique("T"));
         Db.Para(type, Unique("F"), Db.Grade("ASTM A36", type, code), 3, 4);
